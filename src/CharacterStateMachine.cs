@@ -1,0 +1,5 @@
+//角色状态机
+public class CharacterStateMachine : StateMachineBase<ControlBase, CharacterEnum>
+{
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+//待机状态
+public class EnemyIdleState : BaseCharacterControState<ControlBase>
+{
+    /// <summary>
+    /// Unlike the control Idle state, this one never reads the skill queue; it only checks for a
+    /// stun.
+    /// </summary>
+    protected override void StateBreathe()
+    {
+        if (StateReference.attackSpeed == float.PositiveInfinity)
+        {
+            StateReference.ChangeCharacterState(CharacterEnum.Dizziness);
+        }
+        StateReference.Idle();
+    }
+
+    public override void OnStateEnter()
+    {
+        StateReference.Spum?.PlayAnimation(0);
+    }
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FireWaterEffect : MonoBehaviour
+{
+    private void Start()
+    {
+        // Removes itself one second after Start without any outside cleanup.
+        Destroy(this.gameObject, 1f);
+    }
+}
