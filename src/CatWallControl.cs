@@ -71,6 +71,7 @@ public class CatWallControl : ControlBase
         if (!isPlayer)
         {
             SingletonMono<UnitManager>.Instance.RemoveEnemyControl(this);
+            EnemySpawner.instance.CheckEnemyLeft();
         }
         else
         {

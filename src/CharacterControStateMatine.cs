@@ -53,3 +53,25 @@ public class CharacterControRunState : BaseCharacterControState<ControlBase>
         base.OnStateExit();
     }
 }
+
+//Attack 攻击状态
+public class CharacterControAttackState : BaseCharacterControState<ControlBase>
+{
+    /// <summary>
+    /// Attack runs on entering; the unit goes back to Idle itself.
+    /// </summary>
+    public override void OnStateEnter()
+    {
+        StateReference.Spum?.PlayAnimation(9);
+        StateReference.Attack();
+    }
+
+    protected override void StateBreathe()
+    {
+    }
+}
+
+//Death 死亡状态: the death animation, then Death()
+public class CharacterControDeathState : EnemyDeathState
+{
+}

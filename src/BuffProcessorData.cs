@@ -1,0 +1,9 @@
+public class BuffProcessorData
+{
+    public IBuff buff;
+
+    public BuffProcessorData(IBuff buff)
+    {
+        this.buff = buff;
+    }
+}

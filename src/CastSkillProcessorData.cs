@@ -1,0 +1,9 @@
+public class CastSkillProcessorData
+{
+    public bool resetSkillQueue;
+
+    public CastSkillProcessorData(bool resetSkillQueue)
+    {
+        this.resetSkillQueue = resetSkillQueue;
+    }
+}

@@ -1,0 +1,7 @@
+public class CauseDemageBuffProcessor : BuffProcessor<DemageProcessorData>
+{
+    protected override DemageProcessorData Process(IBuff buff, DemageProcessorData data)
+    {
+        return buff.ProcessCauseDemage(data);
+    }
+}

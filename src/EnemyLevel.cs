@@ -1,0 +1,7 @@
+public enum EnemyLevel
+{
+    Wolf,
+    Tiger,
+    Ghost,
+    UnKnown,
+}

@@ -1,0 +1,8 @@
+public enum MapType
+{
+    Field,
+    Desert,
+    SnowMountain,
+    Cave,
+    LavaCave,
+}

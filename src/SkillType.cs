@@ -1,0 +1,7 @@
+public enum SkillType
+{
+    Attack,
+    Defense,
+    Cure,
+    Summon,
+}
