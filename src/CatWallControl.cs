@@ -16,6 +16,7 @@ public class CatWallControl : ControlBase
     {
         var wall = Object.Instantiate(ResourceManager.Instance.LoadEnemy("SPUM/SPUM_Units/CatWall"), position, Quaternion.identity).GetComponent<CatWallControl>();
         wall.Init();
+        wall.preHp = wall.hp;
         IBuff buff = new ImmuneControlBuff(wall);
         BuffUtil.TakeBuff(wall, buff);
 
@@ -99,11 +100,12 @@ public class CatWallControl : ControlBase
     }
 
     /// <summary>
-    /// Sets maxHp too, so the bar starts full.
+    /// Sets maxHp and preHp too, so the bar starts full and no number is shown for the starting hp.
     /// </summary>
     public void SetHp(int value)
     {
         this.hp = value;
         this.maxHp = value;
+        this.preHp = value;
     }
 }

@@ -43,8 +43,9 @@ public class SkillTests
     public void DefenseHighCallsACatWallForTheCastersSide()
     {
         StartTraining();
-        TestScene.Run("cast 20", "wait 0.02");
+        TestScene.Run("cast 20", "wait 0.04");
         var wall = Object.FindObjectOfType<CatWallControl>();
+        Assert.Empty(Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(text => text.name == "ShootText"));
         Assert.Equal("GamePlayer", wall.tag);
         Assert.Equal(500, wall.hp);
         Assert.Equal(-1f, wall.transform.position.x, 3);
