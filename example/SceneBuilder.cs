@@ -196,11 +196,11 @@ public static class SceneBuilder
         };
         Enemy<DestructGoblinEnemy>(EnemyType.DestructGoblinEnemy, 200, 150);
         Enemy<ArcherEnemyControl>(EnemyType.ArcherEnemy, 300, 30).attackSpeed = 2f;
-        Boss<PumpkinEnemyControl>(EnemyType.PumpkinEnemy, 1500, 40, 80);
-        Boss<DummyKingEnemy>(EnemyType.DummyKingEnemy, 2000, 60, 100);
-        Boss<GoblinKingEnemy>(EnemyType.GoblinKingEnemy, 2500, 80, 120);
-        Boss<DragonEnemy>(EnemyType.DragonEnemy, 3000, 100, 150);
-        Boss<DemonKingEnemy>(EnemyType.DemonKingEnemy, 4000, 120, 180);
+        Boss<PumpkinEnemyControl>(EnemyType.PumpkinEnemy, 1500, 20, 40);
+        Boss<DummyKingEnemy>(EnemyType.DummyKingEnemy, 2000, 30, 50);
+        Boss<GoblinKingEnemy>(EnemyType.GoblinKingEnemy, 2500, 30, 60);
+        Boss<DragonEnemy>(EnemyType.DragonEnemy, 3000, 40, 70);
+        Boss<DemonKingEnemy>(EnemyType.DemonKingEnemy, 4000, 50, 90);
         endlessPrefabs = new EnemyControl[] { Enemy<EndlessEnemy>(EnemyType.EndlessEnemy, 2000, 0) };
         Enemy<CatWallControl>(EnemyType.CatWall, 500, 0).tag = "Untagged";
         Enemy<TestEnemy>(EnemyType.TestEnemy, 200, 0);

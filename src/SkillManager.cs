@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// The player's skills with their saved levels, and the skills enemies pick from.
@@ -40,11 +41,9 @@ public class SkillManager : SingletonMono<SkillManager>
     public void Init()
     {
         playerSkills = UserManager.Instance.GetUserSkill();
-        enemySkills = new List<ISkill>(UserManager.Instance.GetUserSkill())
-        {
-            new NormalAttackSkill(),
-            new PoisonSmokeSkill(),
-        };
+        enemySkills = playerSkills.Select(skill => (ISkill)Activator.CreateInstance(skill.GetType())).ToList();
+        enemySkills.Add(new NormalAttackSkill());
+        enemySkills.Add(new PoisonSmokeSkill());
     }
 
     public void Release()

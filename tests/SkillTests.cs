@@ -45,7 +45,7 @@ public class SkillTests
         StartTraining();
         TestScene.Run("cast 20", "wait 0.04");
         var wall = Object.FindObjectOfType<CatWallControl>();
-        Assert.Empty(Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(text => text.name == "ShootText"));
+        Assert.DoesNotContain(Object.FindObjectsOfType<UnityEngine.UI.Text>(), text => text.name == "ShootText");
         Assert.Equal("GamePlayer", wall.tag);
         Assert.Equal(500, wall.hp);
         Assert.Equal(-1f, wall.transform.position.x, 3);
