@@ -87,7 +87,7 @@ namespace UnityEngine
                 behaviour.awoken = true;
                 Send(behaviour, "Awake");
             }
-            bool live = objectLive && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
+            bool live = objectLive && behaviour.enabled;
             if (live && !behaviour.onEnabled)
             {
                 behaviour.onEnabled = true;
