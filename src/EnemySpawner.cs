@@ -60,11 +60,11 @@ public class EnemySpawner : MonoBehaviour
 
     /// <summary>
     /// When no enemy is left the next wave comes; after the last one the stage is won: its reward
-    /// is added to the crystals and the checkpoint moves on.
+    /// is added to the crystals and the checkpoint moves on. A stage that is over stays over.
     /// </summary>
     public void CheckEnemyLeft()
     {
-        if (SingletonMono<UnitManager>.Instance.GetUserControlCount() > 0)
+        if (GameControl.isStageOver || SingletonMono<UnitManager>.Instance.GetUserControlCount() > 0)
         {
             return;
         }

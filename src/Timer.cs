@@ -31,6 +31,11 @@ public class Timer
         }
         DOVirtual.DelayedCall(interval, () =>
         {
+            // A destroyed unit's timer stops, as its coroutines would.
+            if (listeners?.Target is UnityEngine.Object owner && owner == null)
+            {
+                return;
+            }
             listeners?.Invoke();
             Start();
         });

@@ -158,4 +158,28 @@ public class BattleTests
         Assert.Equal(2, UserManager.Instance.GetCheckpoint());
         Assert.Equal(500, UserManager.Instance.GetUserDiamond());
     }
+
+    [Fact]
+    public void ASelfDestructDueWhenTheStageIsLostOrClosedWinsNothing()
+    {
+        foreach (var end in new[] { "lose", "close" })
+        {
+            StartBattle(2);
+            KillEnemies("SlimeNormalEnemy", "SlimeFastEnemy", "SlimePinkEnemy");
+            KillEnemies("DummyEnemy", "MeleeEnemy", "ShieldEnemy");
+            KillEnemies("ArcherEnemy", "CatWall");
+            TestScene.Unit("DestructGoblinEnemy").ChangeCharacterState(CharacterEnum.Attack);
+            if (end == "lose")
+            {
+                TestScene.Player.hp = 0;
+            }
+            else
+            {
+                TestScene.Run("click BattleBackButton");
+            }
+            TestScene.Run("wait 0.6");
+            Assert.Equal(2, UserManager.Instance.GetCheckpoint());
+            Assert.Equal(500, UserManager.Instance.GetUserDiamond());
+        }
+    }
 }
