@@ -96,7 +96,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int Clamp(int value, int min, int max) => Math.Min(Math.Max(value, min), max);
-        public static float Clamp(float value, float min, float max) => Math.Min(Math.Max(value, min), max);
         public static int Min(int a, int b) => Math.Min(a, b);
         public static int Max(int a, int b) => Math.Max(a, b);
         public static float Max(float a, float b) => Math.Max(a, b);

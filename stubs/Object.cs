@@ -30,12 +30,6 @@ namespace UnityEngine
 
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            var source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            return Instantiate(original, source.transform.position, source.transform.rotation);
-        }
-
         /// <summary>
         /// Copies the original's whole object with its children and components into the scene. Public
         /// fields are copied; a reference to an object inside the copied hierarchy points at its copy.
