@@ -20,7 +20,8 @@ public class EnemySpawner : MonoBehaviour
     public Transform enemyFarestPosition;
 
     /// <summary>
-    /// Checkpoint n plays stage n; past the last stage, the last one is played again.
+    /// Checkpoint n plays stage n; past the last stage, the last one is played again and pays its
+    /// repeat reward.
     /// </summary>
     public List<StageInfo> stages;
 
@@ -59,8 +60,9 @@ public class EnemySpawner : MonoBehaviour
     }
 
     /// <summary>
-    /// When no enemy is left the next wave comes; after the last one the stage is won: its reward
-    /// is added to the crystals and the checkpoint moves on. A stage that is over stays over.
+    /// When no enemy is left the next wave comes; after the last one the stage is won: its reward,
+    /// or its repeat reward when it is played again, is added to the crystals and the checkpoint
+    /// moves on. A stage that is over stays over.
     /// </summary>
     public void CheckEnemyLeft()
     {
@@ -75,8 +77,9 @@ public class EnemySpawner : MonoBehaviour
             return;
         }
         GameControl.isStageOver = true;
-        UserManager.Instance.SetUserDiamond(UserManager.Instance.GetUserDiamond() + stage.Reward);
+        int reward = GetLevel() > stages.Count ? stage.RepeatReward : stage.Reward;
+        UserManager.Instance.SetUserDiamond(UserManager.Instance.GetUserDiamond() + reward);
         UserManager.Instance.SetUserCheckPoint(GetLevel() + 1);
-        Debug.Log("胜利！获得" + stage.Reward + "水晶");
+        Debug.Log("胜利！获得" + reward + "水晶");
     }
 }

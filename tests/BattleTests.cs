@@ -141,6 +141,9 @@ public class BattleTests
         TestScene.Restart();
         Assert.Equal(700, UserManager.Instance.GetUserDiamond());
         Assert.Equal(3, UserManager.Instance.GetCheckpoint());
+        StartBattle(6);
+        KillEnemies("DemonKingEnemy");
+        Assert.Equal(750, UserManager.Instance.GetUserDiamond());
     }
 
     [Fact]
