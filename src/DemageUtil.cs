@@ -5,7 +5,7 @@ internal class DemageUtil
     /// </summary>
     public static void TakeDemage(ControlBase effecter, ControlBase caster, int demage, int skillId, bool isCounter = false, int shieldDemage = 0)
     {
-        var data = new DemageProcessorData( skillId, demage, caster, effecter, false, 0);
+        var data = new DemageProcessorData( skillId, demage, caster, effecter, isCounter, shieldDemage);
         effecter.TakeGetDemage(data);
         
     }

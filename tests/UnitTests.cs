@@ -190,5 +190,10 @@ public class UnitTests
         Assert.Equal(0.7f, dummy.hpSlider.value, 3);
         Assert.Equal(0.5f, dummy.shieldSlider.value, 3);
         Assert.Equal(150, dummy.GetComponent<SortingGroup>().sortingOrder);
+
+        // DemageUtil is internal: the shield damage it is given reaches the unit.
+        typeof(ControlBase).Assembly.GetType("DemageUtil").GetMethod("TakeDemage")
+            .Invoke(null, new object[] { dummy, TestScene.Player, 0, 2, false, 300 });
+        Assert.Equal(1200f, dummy.shield);
     }
 }
