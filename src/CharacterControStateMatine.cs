@@ -4,14 +4,14 @@ using UnityEngine;
 public class CharacterControIdleState : BaseCharacterControState<ControlBase>
 {
     /// <summary>
-    /// A positive-infinity attackSpeed marks a stun; the rest of this tick still runs after the
-    /// switch.
+    /// A positive-infinity attackSpeed marks a stun; the switch ends this tick.
     /// </summary>
     protected override void StateBreathe()
     {
         if (StateReference.attackSpeed == float.PositiveInfinity)
         {
             StateReference.ChangeCharacterState(CharacterEnum.Dizziness);
+            return;
         }
 
         // A queued skill moves the unit to Attack.
@@ -40,6 +40,7 @@ public class CharacterControRunState : BaseCharacterControState<ControlBase>
         if (StateReference.attackSpeed == float.PositiveInfinity)
         {
             StateReference.ChangeCharacterState(CharacterEnum.Dizziness);
+            return;
         }
         StateReference.Run();
         StateReference.Spum?.PlayAnimation(0);
