@@ -272,7 +272,7 @@ public class SkillDetailUI : MonoBehaviour
 
     public void RemoveOnCloseClick(Action callback)
     {
-        onSKillDetailCloseClick = callback;
+        onSKillDetailCloseClick -= callback;
     }
 
     private void OnUpdateButtonClick()

@@ -32,6 +32,8 @@ public class SkillUpdateUI : MonoBehaviour
         for (int i = 0; i < skillUIItems.Length; i++)
         {
             SkillUIItem skillUIItem = skillUIItems[i];
+            // Removed first, as HideDetailUI draws again and must not add a second handler.
+            skillUIItem.RemoveSkillItemClickCallback(ShowDetailUI);
             skillUIItem.AddSkillItemClickCallback(ShowDetailUI);
 
             skillUIItem.Draw();
