@@ -90,9 +90,9 @@ public class UserManager
         else
         {
             userInfo.Checkpoint = PlayerPrefs.GetInt(USER_CHECKPOINT);
-            // Crystals are written with SetFloat in SetUserDiamond, so they are read back as a
-            // float and cast to long.
-            userInfo.Diamond = (long)PlayerPrefs.GetFloat(USER_DIAMOND);
+            // Crystals are written as a string in SetUserDiamond, as a float loses counts above
+            // 2^24; a save written as a float before that is read back through the default.
+            userInfo.Diamond = long.Parse(PlayerPrefs.GetString(USER_DIAMOND, ((long)PlayerPrefs.GetFloat(USER_DIAMOND)).ToString()));
             Debug.Log(PlayerPrefs.GetString(USER_SKILL));
             userInfo.UserCurrentSkills = JsonObjectSerializer.Instance.Deserialize<Dictionary<SkillEnum, int>>(PlayerPrefs.GetString(USER_SKILL));
             
@@ -196,7 +196,7 @@ public class UserManager
     public void SetUserDiamond(long diamond)
     {
         userInfo.Diamond = diamond;
-        PlayerPrefs.SetFloat(USER_DIAMOND, diamond);
+        PlayerPrefs.SetString(USER_DIAMOND, diamond.ToString());
         DiamondChange?.Invoke(diamond);
     }
 
