@@ -154,9 +154,9 @@ public abstract class ControlBase : MonoBehaviour
         this.sortingGroup.sortingOrder = (int)((2f - footPosition.transform.position.y) * 100f);
 
         // Example: hp 30 of 120 shows 0.25; the shield bar uses maxShield, 3000 by default.
-        hpSlider.value = (float)hp / (float)maxHp;
+        hpSlider.value = (float)hp / maxHp;
 
-        shieldSlider.value = (float)shield / (float)maxShield;
+        shieldSlider.value = shield / maxShield;
     }
     public virtual void CastSkill(int skillId)
     {

@@ -14,7 +14,7 @@ public class MeleeEnemyControl : EnemyControl
     public override ControlBase Create(Vector3 position, EnemyType enemyType)
     {
         GameObject game = ResourceManager.Instance.LoadEnemy(EnemyPath + enemyType.ToString());
-        EnemyLevel = global::EnemyLevel.Wolf;
+        EnemyLevel = EnemyLevel.Wolf;
         MeleeEnemyControl MeleeEnemyControl = GameObject.Instantiate(game, position, EnemySpawner.instance.enemySpawnPosition.rotation).GetComponent<MeleeEnemyControl>();
         // No skill list is given. MakeDecision and Attack are overridden, so enemySkill is never
         // read here.

@@ -57,7 +57,7 @@ public class ShieldEnemy : EnemyControl
     public override ControlBase Create(Vector3 position, EnemyType enemyType)
     {
         GameObject game = ResourceManager.Instance.LoadEnemy(EnemyPath + enemyType.ToString());
-        EnemyLevel = global::EnemyLevel.Wolf;
+        EnemyLevel = EnemyLevel.Wolf;
         ShieldEnemy shieldEnemy = GameObject.Instantiate(game, position, EnemySpawner.instance.enemySpawnPosition.rotation).GetComponent<ShieldEnemy>();
         // No skill list is given. MakeDecision and Attack are overridden, so enemySkill is never
         // read here.

@@ -40,7 +40,7 @@ public class SkillDetailItem : MonoBehaviour
     {
         skill = SingletonMono<SkillManager>.Instance.GetSkill(SkillId);
         SkillIcon.texture = skill.GetIcon();
-        SkillLevel.text = string.Format($"LV.{skill.GetSkillLevel()}");
+        SkillLevel.text = $"LV.{skill.GetSkillLevel()}";
         SkillDetail.text = skill.GetSkillDetails();
 
         SkillAttack.text = skill.GetAttack().ToString();

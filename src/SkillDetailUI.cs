@@ -111,7 +111,7 @@ public class SkillDetailUI : MonoBehaviour
         }
         else
         {
-            SkillCost.text = $"MaxLevel";
+            SkillCost.text = "MaxLevel";
         }
 
         SetCurrentSkillDeatilItem();
