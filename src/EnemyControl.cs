@@ -367,9 +367,9 @@ public class EnemyControl : ControlBase
         int dpsMax = 0;
         // Clamped to 100..1000. Level 4 gives 280~320, level 5 gives 450, so 430~470, and level 15
         // hits the cap.
-        int DPSCenter = Mathf.Clamp((100 + 50 * level + (level % 5 == 0 ? (level / 5) * 100 : 0)), 100, 1000);
-        dpsMin = DPSCenter - 20;
-        dpsMax = DPSCenter + 20;
+        int dpsCenter = Mathf.Clamp((100 + 50 * level + (level % 5 == 0 ? (level / 5) * 100 : 0)), 100, 1000);
+        dpsMin = dpsCenter - 20;
+        dpsMax = dpsCenter + 20;
         min = dpsMin;
         max = dpsMax;
         Debug.LogError("关卡" + level + "生成敌人的Dps区间:" + min + "~" + max);

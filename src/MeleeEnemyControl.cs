@@ -15,12 +15,12 @@ public class MeleeEnemyControl : EnemyControl
     {
         GameObject game = ResourceManager.Instance.LoadEnemy(EnemyPath + enemyType.ToString());
         EnemyLevel = EnemyLevel.Wolf;
-        MeleeEnemyControl MeleeEnemyControl = GameObject.Instantiate(game, position, EnemySpawner.instance.enemySpawnPosition.rotation).GetComponent<MeleeEnemyControl>();
+        MeleeEnemyControl meleeEnemyControl = GameObject.Instantiate(game, position, EnemySpawner.instance.enemySpawnPosition.rotation).GetComponent<MeleeEnemyControl>();
         // No skill list is given. MakeDecision and Attack are overridden, so enemySkill is never
         // read here.
-        MeleeEnemyControl.InitEnemy(null);
-        SingletonMono<UnitManager>.Instance.AddEnemyControl(MeleeEnemyControl);
-        return MeleeEnemyControl;
+        meleeEnemyControl.InitEnemy(null);
+        SingletonMono<UnitManager>.Instance.AddEnemyControl(meleeEnemyControl);
+        return meleeEnemyControl;
     }
 
     public override void Attack()

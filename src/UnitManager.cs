@@ -30,11 +30,11 @@ public class UnitManager : SingletonMono<UnitManager>
     /// </summary>
     public void Init()
     {
-        var dummy = new TestEnemy
+        var testEnemy = new TestEnemy
         {
             EnemyLevel = EnemyLevel.Wolf,
         };
-        var dummy4 = new TestCastSkillEnemy
+        var testCastSkillEnemy = new TestCastSkillEnemy
         {
             EnemyLevel = EnemyLevel.Wolf,
         };
@@ -44,7 +44,7 @@ public class UnitManager : SingletonMono<UnitManager>
         var slimeNormal = new MeleeEnemyControl() { EnemyLevel = EnemyLevel.Wolf };
         var slimeFast = new MeleeEnemyControl() { EnemyLevel = EnemyLevel.Wolf };
         var slimePink = new MeleeEnemyControl() { EnemyLevel = EnemyLevel.Wolf };
-        var pumpKin = new PumpkinEnemyControl() { EnemyLevel = EnemyLevel.UnKnown };
+        var pumpkin = new PumpkinEnemyControl() { EnemyLevel = EnemyLevel.UnKnown };
         var destructGoblin = new DestructGoblinEnemy() { EnemyLevel = EnemyLevel.Tiger };
         var dummyEnemy = new MeleeEnemyControl() { EnemyLevel = EnemyLevel.Wolf };
         var dummyKingEnemy = new DummyKingEnemy() { EnemyLevel = EnemyLevel.UnKnown };
@@ -60,7 +60,7 @@ public class UnitManager : SingletonMono<UnitManager>
         unitDic.Add(EnemyType.SlimeNormalEnemy, slimeNormal);
         unitDic.Add(EnemyType.SlimeFastEnemy, slimeFast);
         unitDic.Add(EnemyType.SlimePinkEnemy, slimePink);
-        unitDic.Add(EnemyType.PumpkinEnemy, pumpKin);
+        unitDic.Add(EnemyType.PumpkinEnemy, pumpkin);
         unitDic.Add(EnemyType.DestructGoblinEnemy, destructGoblin);
         unitDic.Add(EnemyType.DummyEnemy, dummyEnemy);
         unitDic.Add(EnemyType.DummyKingEnemy, dummyKingEnemy);
@@ -72,8 +72,8 @@ public class UnitManager : SingletonMono<UnitManager>
         unitDic.Add(EnemyType.DemonKingEnemy, demonKing);
         unitDic.Add(EnemyType.EndlessEnemy, endlessEnemy);
         unitDic.Add(EnemyType.CatWall, catWall);
-        unitDic.Add(EnemyType.TestEnemy, dummy);
-        unitDic.Add(EnemyType.TestCastSkillEnemy, dummy4);
+        unitDic.Add(EnemyType.TestEnemy, testEnemy);
+        unitDic.Add(EnemyType.TestCastSkillEnemy, testCastSkillEnemy);
     }
 
     /// <summary>
