@@ -267,8 +267,7 @@ public class EnemyControl : ControlBase
             rank = SkillRank.Final;
         }
 
-        int canUseSkillCount = 0;
-        canUseSkillCount = Mathf.Clamp(2 + (level / 5), 2, 10);
+        int canUseSkillCount = Mathf.Clamp(2 + (level / 5), 2, 10);
         Debug.LogError("可使用技能数量:" + canUseSkillCount);
         List<ISkill> allAvailableSkill = GetAllAvailableSkill(rank);
         int safeLoopTime = 100;
@@ -355,23 +354,18 @@ public class EnemyControl : ControlBase
     /// </summary>
     protected int CaculateEnemyBlood(int level)
     {
-        int hp = 0;
-        hp = 2000 + 200 * level + (level % 5 == 0 ? (level / 5) * 2000 : 0);
+        int hp = 2000 + 200 * level + (level % 5 == 0 ? (level / 5) * 2000 : 0);
         Debug.LogError("生成敌人血量:" + hp);
         return hp;
     }
 
     protected void CaculateEnemyDPS(int level, ref int min, ref int max)
     {
-        int dpsMin = 0;
-        int dpsMax = 0;
         // Clamped to 100..1000. Level 4 gives 280~320, level 5 gives 450, so 430~470, and level 15
         // hits the cap.
         int dpsCenter = Mathf.Clamp((100 + 50 * level + (level % 5 == 0 ? (level / 5) * 100 : 0)), 100, 1000);
-        dpsMin = dpsCenter - 20;
-        dpsMax = dpsCenter + 20;
-        min = dpsMin;
-        max = dpsMax;
+        min = dpsCenter - 20;
+        max = dpsCenter + 20;
         Debug.LogError("关卡" + level + "生成敌人的Dps区间:" + min + "~" + max);
     }
 

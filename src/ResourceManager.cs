@@ -47,11 +47,9 @@ public class ResourceManager
 
     private void PreloadEffect(string path)
     {
-        GameObject go = null;
         if (!cachedEffectDic.ContainsKey(path))
         {
-            go = Resources.Load<GameObject>(path);
-            cachedEffectDic.Add(path, go);
+            cachedEffectDic.Add(path, Resources.Load<GameObject>(path));
         }
     }
 
@@ -100,8 +98,7 @@ public class ResourceManager
             cachedEffectDic.Add(path, go);
         }
 
-        var goe = Object.Instantiate(go, position, rotation);
-        return goe;
+        return Object.Instantiate(go, position, rotation);
     }
 
     /// <summary>
