@@ -28,8 +28,8 @@ public class DragonEnemy : EnemyControl
     List<ISkill> GetEnemySkill()
     {
         var enemySkills = new List<ISkill>();
-        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == 2));
-        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == 6));
+        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == (int)SkillEnum.FireLowSkill));
+        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == (int)SkillEnum.FireMiddleSkill));
         return enemySkills;
     }
 

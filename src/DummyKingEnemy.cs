@@ -27,9 +27,9 @@ public class DummyKingEnemy : EnemyControl
     List<ISkill> GetEnemySkill()
     {
         var enemySkills = new List<ISkill>();
-        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == 1));
-        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == 5));
-        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == 9));
+        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == (int)SkillEnum.WaterLowSkill));
+        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == (int)SkillEnum.WaterMiddleSkill));
+        enemySkills.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find(a => a.GetId() == (int)SkillEnum.WaterHighSkill));
         return enemySkills;
     }
 }

@@ -44,8 +44,8 @@ public class EnemyControl : ControlBase
                {(int)SkillEnum.SummonTrapRabbit,20},
                {(int)SkillEnum.AbsSpecBuff,20},
                {(int)SkillEnum.BurstStone,10},
-               {19,10},
-               {11,10},
+               {(int)SkillEnum.DefenseWaterSkill,10},
+               {(int)SkillEnum.WaterDefenseSkill,10},
                {(int)SkillEnum.ImmuneBackOff,10},
            };
     private void Start()

@@ -27,7 +27,7 @@ public class GoblinKingEnemy : EnemyControl
         List<ISkill> createdSkill = new List<ISkill>();
         createdSkill.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find((smp) => smp.GetId() == (int)SkillEnum.NormalAttack));
         createdSkill.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find((smp) => smp.GetId() == (int)SkillEnum.PoisonSmoke));
-        createdSkill.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find((smp) => smp.GetId() == 15));
+        createdSkill.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find((smp) => smp.GetId() == (int)SkillEnum.StoneHighSkill));
         return createdSkill;
     }
 

@@ -22,7 +22,7 @@ public class PumpkinEnemyControl : EnemyControl
     private List<ISkill> GetEnemySkill()
     {
         List<ISkill> createdSkill = new List<ISkill>();
-        createdSkill.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find((smp) => smp.GetId() == 2));
+        createdSkill.Add(SingletonMono<SkillManager>.Instance.GetAllEnemySkill().Find((smp) => smp.GetId() == (int)SkillEnum.FireLowSkill));
 
         return createdSkill;
     }

@@ -80,7 +80,7 @@ public class SkillDetailItem : MonoBehaviour
             CostSkillCondition.gameObject.SetActive(false);
         }
         // Runs after both branches so its visibility settings override theirs for skill 21.
-        if (SkillId == 21)
+        if (SkillId == (int)SkillEnum.FinalSkill)
         {
             FirstSkill.gameObject.SetActive(false);
             SecondSkill.gameObject.SetActive(false);

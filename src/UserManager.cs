@@ -56,7 +56,7 @@ public class UserManager
             userInfo.Checkpoint = 1;
 
             userInfo.UserCurrentSkills = new Dictionary<SkillEnum, int>();
-            // Treats SkillEnum values as 1..N with no gaps, so with 21 names i runs 1 to 21. The
+            // Treats SkillEnum values as 1..N with no gaps, so i runs over every name. The
             // eight listed skills start at level 1 and the rest at 0.
             for (int i = 1; i < Enum.GetNames(typeof(SkillEnum)).Length + 1; i++)
             {
